@@ -167,11 +167,12 @@ namespace GWKernelWrapper
         #region C# Inherited MembersOverrides
         protected virtual unsafe void Dispose(bool disposing)
         {
-            // The native engine is released only on this path; a call with disposing false leaves
-            // it allocated.
-            if (disposing)
+            // The native engine is released only on this path, and only once; a call with
+            // disposing false leaves it allocated.
+            if (disposing && m_pKernel != null)
             {
                 Module1._KillKernel(m_pKernel);
+                m_pKernel = null;
             }
         }
 

@@ -22,6 +22,7 @@ namespace GWKernelWrapper.Tests
             Assert.Equal(before + 2, Module1.Live);
 
             first.Dispose();
+            first.Dispose(); // a second Dispose releases nothing more
             Assert.Equal(before + 1, Module1.Live);
             using (second) { }
             Assert.Equal(before, Module1.Live);
